@@ -823,7 +823,7 @@ namespace LightBridge
                         btnOnOff.Enabled = true;
                         btnOnOff.Visible = true;
                         btnOnOff.Tag = true;
-                        _onButtonType = sequenceRunning ? OnButtonType.ON_SEQUENCE : OnButtonType.ON_READY;
+                        _onButtonType = sequenceRunning ? OnButtonType.STOP : OnButtonType.BLACK_READY;
                         OnButtonUpdateImage();
                         
                         // While a sequence is running, the menus that save, load or configure are

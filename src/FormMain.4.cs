@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Management;
 
-using NetFULib;
-
 using Fenvenor.DFU;
 using LightBridge.Properties;
 
@@ -27,6 +25,10 @@ namespace LightBridge
 
 		}
 
+		/// <summary>
+		/// These are the connection states found by the polling worker: Off means no unit, Com
+		/// means a serial port was found, and Boot means the bootloader was found.
+		/// </summary>
 		public enum UsbState
 		{
 			Unknown,
@@ -69,15 +71,6 @@ namespace LightBridge
 		{
 			Pulse,
 			Ramp
-		}
-
-		private enum OnButtonType
-		{
-			OFF,
-			ON,
-			BLACK_READY,
-			BLUE_READAY,
-			STOP
 		}
 	}
 }

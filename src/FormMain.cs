@@ -2,9 +2,12 @@ using System;
 using System.IO;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using STDFULib;
 using System.Management;
+using LightBridge.Properties;
+using Fenvenor.DFU;
 
 namespace LightBridge
 {
@@ -23,15 +26,64 @@ namespace LightBridge
             BLUE_READAY,
             STOP
         };
+
+        private const int WM_NCLBUTTONDOWN = 0xA1;
+        private const int HTCAPTION = 0x2;
+
+        [DllImport("user32.dll")]
+        private static extern bool ReleaseCapture();
+
+        [DllImport("user32.dll")]
+        private static extern int SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
+
         /// <summary>
-        /// These are the connection states found by the polling worker: Off means no unit, Com
-        /// means a serial port was found, and Boot means the bootloader was found.
+        /// Column 0 to 7 of the window rises in wavelength, while the unit's channels A to H fall
+        /// in it: CHANNEL_MIRROR maps a record index from the unit to its column.
         /// </summary>
-        enum UsbState
+        private readonly int[] CHANNEL_MIRROR = { 7, 6, 5, 4, 3, 2, 1, 0 };
+        private readonly Wave[] waves = new Wave[8];
+        private readonly Bitmap[] WaveOff;
+        private readonly Bitmap[] WaveOn;
+        private readonly PictureBox[] waveBoxes;
+        private readonly ColorSlider[] intensityBars;
+        private readonly PercentageUpDown[] intensityUpdowns;
+        private readonly CheckBox[] channelSelection;
+        private readonly Label[] seqLabels;
+        private readonly int[] maxCurrent = new int[8];
+        private string[] lamPartNumbers;
+        private string[] lamSerials;
+        private string sysInfo = "";
+        private string unitModel;
+        private string unitVersion;
+        private string unitSerial;
+        private string unitPartNumber;
+        private volatile UsbState usbState = UsbState.Unknown;
+        private OnButtonType _onButtonType = OnButtonType.OFF;
+        private int zoomIndex;
+        private int seqIndex;
+        private int demoChannel;
+        private List<int> demoChannels = new List<int>();
+        private bool isControlInit;
+        private bool formClosing;
+        private bool firmwareUpdate;
+
+        public FormMain()
         {
-            Off,
-            Com,
-            Boot,
+            InitializeComponent();
+
+            waveBoxes = new[] { pictureBoxWave0, pictureBoxWave1, pictureBoxWave2, pictureBoxWave3, pictureBoxWave4, pictureBoxWave5, pictureBoxWave6, pictureBoxWave7 };
+            intensityBars = new[] { colorSlider0, colorSlider1, colorSlider2, colorSlider3, colorSlider4, colorSlider5, colorSlider6, colorSlider7 };
+            intensityUpdowns = new[] { percentageUpDown0, percentageUpDown1, percentageUpDown2, percentageUpDown3, percentageUpDown4, percentageUpDown5, percentageUpDown6, percentageUpDown7 };
+            channelSelection = new[] { checkBoxSelection0, checkBoxSelection1, checkBoxSelection2, checkBoxSelection3, checkBoxSelection4, checkBoxSelection5, checkBoxSelection6, checkBoxSelection7 };
+            seqLabels = new[] { lblSequence0, lblSequence1, lblSequence2, lblSequence3, lblSequence4, lblSequence5, lblSequence6, lblSequence7 };
+            WaveOff = new[] { Resources.Wavelength365OFF, Resources.Wavelength435OFF, Resources.Wavelength470OFF, Resources.Wavelength500OFF, Resources.Wavelength550OFF, Resources.Wavelength580OFF, Resources.Wavelength635OFF, Resources.Wavelength740OFF };
+            WaveOn = new[] { Resources.Wavelength365ON, Resources.Wavelength435ON, Resources.Wavelength470ON, Resources.Wavelength500ON, Resources.Wavelength550ON, Resources.Wavelength580ON, Resources.Wavelength635ON, Resources.Wavelength740ON };
+
+            toolStripDropDownButtonMode.Tag = Mode.Standard;
+            btnOnOff.Tag = false;
+            SmallForm();
+
+            backgroundWorkerComPortCheck.RunWorkerAsync();
         }
 
         private void toolStripMenuItemLoadMode_Click(object sender, EventArgs e)
