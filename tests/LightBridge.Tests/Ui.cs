@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -13,13 +14,29 @@ namespace LightBridge.Tests
 	/// </summary>
 	static class Ui
 	{
+		// Mono's WinForms posts every background report to the thread that first made a form, so
+		// every test's form lives on this one UI thread.
+		private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+		static Ui()
+		{
+			var thread = new Thread(() =>
+			{
+				foreach (Action action in work.GetConsumingEnumerable())
+					action();
+			}) { IsBackground = true };
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+		}
+
 		public static void Run(Action<FormMain, string> body)
 		{
 			string devices = Path.Combine(Path.GetTempPath(), "lb-test-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(devices);
 			Environment.SetEnvironmentVariable("STUB_DEVICES", devices);
 			Exception error = null;
-			var thread = new Thread(() =>
+			var done = new ManualResetEvent(false);
+			work.Add(() =>
 			{
 				try
 				{
@@ -41,10 +58,12 @@ namespace LightBridge.Tests
 				{
 					error = e;
 				}
+				finally
+				{
+					done.Set();
+				}
 			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			thread.Join();
+			done.WaitOne();
 			if (error != null)
 				throw new Exception(error.Message, error);
 		}
@@ -61,6 +80,31 @@ namespace LightBridge.Tests
 				Thread.Sleep(10);
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// Closes every dialog that opens over the form (message boxes, the loader) once it shows,
+		/// calling onDialog first; returns the titles of those closed.
+		/// </summary>
+		public static System.Collections.Generic.List<string> CloseDialogs(Form main, Action<Form> onDialog = null)
+		{
+			var titles = new System.Collections.Generic.List<string>();
+			var timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+				{
+					if (open == main || !open.Visible)
+						continue;
+					titles.Add(open.Text);
+					if (onDialog != null)
+						onDialog(open);
+					open.Close();
+				}
+			};
+			timer.Start();
+			main.Disposed += (sender, e) => timer.Dispose();
+			return titles;
 		}
 
 		public static T Get<T>(object owner, string field)
