@@ -346,6 +346,7 @@ namespace LightBridge
             this.percentageUpDown0.Minimum = 0;
             this.percentageUpDown0.Name = "percentageUpDown0";
             this.percentageUpDown0.Tag = 0;
+            this.percentageUpDown0.ValueChanged += new System.EventHandler(this.intensityUpdown_ValueChanged);
             //
             // checkBoxSelection0
             //
@@ -387,6 +388,7 @@ namespace LightBridge
             this.percentageUpDown1.Minimum = 0;
             this.percentageUpDown1.Name = "percentageUpDown1";
             this.percentageUpDown1.Tag = 1;
+            this.percentageUpDown1.ValueChanged += new System.EventHandler(this.intensityUpdown_ValueChanged);
             //
             // checkBoxSelection1
             //
@@ -428,6 +430,7 @@ namespace LightBridge
             this.percentageUpDown2.Minimum = 0;
             this.percentageUpDown2.Name = "percentageUpDown2";
             this.percentageUpDown2.Tag = 2;
+            this.percentageUpDown2.ValueChanged += new System.EventHandler(this.intensityUpdown_ValueChanged);
             //
             // checkBoxSelection2
             //
@@ -469,6 +472,7 @@ namespace LightBridge
             this.percentageUpDown3.Minimum = 0;
             this.percentageUpDown3.Name = "percentageUpDown3";
             this.percentageUpDown3.Tag = 3;
+            this.percentageUpDown3.ValueChanged += new System.EventHandler(this.intensityUpdown_ValueChanged);
             //
             // checkBoxSelection3
             //
@@ -510,6 +514,7 @@ namespace LightBridge
             this.percentageUpDown4.Minimum = 0;
             this.percentageUpDown4.Name = "percentageUpDown4";
             this.percentageUpDown4.Tag = 4;
+            this.percentageUpDown4.ValueChanged += new System.EventHandler(this.intensityUpdown_ValueChanged);
             //
             // checkBoxSelection4
             //
@@ -551,6 +556,7 @@ namespace LightBridge
             this.percentageUpDown5.Minimum = 0;
             this.percentageUpDown5.Name = "percentageUpDown5";
             this.percentageUpDown5.Tag = 5;
+            this.percentageUpDown5.ValueChanged += new System.EventHandler(this.intensityUpdown_ValueChanged);
             //
             // checkBoxSelection5
             //
@@ -592,6 +598,7 @@ namespace LightBridge
             this.percentageUpDown6.Minimum = 0;
             this.percentageUpDown6.Name = "percentageUpDown6";
             this.percentageUpDown6.Tag = 6;
+            this.percentageUpDown6.ValueChanged += new System.EventHandler(this.intensityUpdown_ValueChanged);
             //
             // checkBoxSelection6
             //
@@ -633,6 +640,7 @@ namespace LightBridge
             this.percentageUpDown7.Minimum = 0;
             this.percentageUpDown7.Name = "percentageUpDown7";
             this.percentageUpDown7.Tag = 7;
+            this.percentageUpDown7.ValueChanged += new System.EventHandler(this.intensityUpdown_ValueChanged);
             //
             // checkBoxSelection7
             //

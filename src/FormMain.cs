@@ -826,6 +826,18 @@ namespace LightBridge
             ManualSetIntensity(guiIndex, cs.Value);
         }
 
+        private void intensityUpdown_ValueChanged(object sender, EventArgs e)
+        {
+            // A value set from code while isControlInit is set, such as the slider's, is not sent
+            // again.
+            if (isControlInit)
+                return;
+            PercentageUpDown ud = (PercentageUpDown)sender;
+            int guiIndex = Convert.ToInt32(ud.Tag);
+            intensityBars[guiIndex].Value = ud.Value;
+            ManualSetIntensity(guiIndex, ud.Value);
+        }
+
         private void ManualSetIntensity(int guiIndex, decimal intensity)
         {
             bool enabled = false;

@@ -107,6 +107,12 @@ namespace LightBridge.Tests
 			return titles;
 		}
 
+		/// <summary>Clicks a control as the mouse does: a check box toggles, then Click is raised.</summary>
+		public static void Click(Control control)
+		{
+			Call(control, "OnClick", EventArgs.Empty);
+		}
+
 		public static T Get<T>(object owner, string field)
 		{
 			return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);

@@ -14,6 +14,7 @@ namespace LightBridge.Tests
 		public const string Serial = "LB000001";
 		private readonly string devices;
 		private Process process;
+		private int read;
 
 		public Unit(string devices, string state = null)
 		{
@@ -40,6 +41,15 @@ namespace LightBridge.Tests
 				string log = Path.Combine(devices, Serial + ".log");
 				return File.Exists(log) ? File.ReadAllText(log) : "";
 			}
+		}
+
+		/// <summary>What the unit received since the last call.</summary>
+		public string Received()
+		{
+			string log = Log;
+			string news = log.Substring(read);
+			read = log.Length;
+			return news;
 		}
 
 		public Unit Start()
