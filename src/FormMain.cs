@@ -436,6 +436,7 @@ namespace LightBridge
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            formClosing = true;
             // The port is closed only when the status text contains "online" in any case. The wait
             // loop polls every 10 ms until IsOpen reports false, and errors during close are
             // ignored so the form can still close.

@@ -17,9 +17,8 @@ namespace LightBridge.Tests
 			const string state = "{\"records\": {\"A\": \"SN050\", \"B\": \"XF000\", \"C\": \"XF030\", \"D\": \"XF000\", \"E\": \"XF000\", \"F\": \"XF000\", \"G\": \"XF000\", \"H\": \"XF020\"}}";
 			Ui.Run((form, devices) =>
 			{
-				using (var unit = new Unit(devices, state).Start())
+				using (var unit = Unit.Connect(form, devices, state))
 				{
-					Assert.True(Ui.Until(() => Online(form)));
 					var waves = Ui.Get<Wave[]>(form, "waves");
 					Assert.Equal(new[] { "365", "435", "470", "500", "550", "580", "635", "740" }, System.Array.ConvertAll(waves, w => w.Label));
 					Assert.Equal('H', waves[0].Channel);
@@ -51,9 +50,8 @@ namespace LightBridge.Tests
 			// A unit left in analogue mode comes back in it.
 			Ui.Run((form, devices) =>
 			{
-				using (var unit = new Unit(devices, "{\"analog\": {\"A\": \"N\", \"B\": \"N\", \"C\": \"N\", \"D\": \"N\", \"E\": \"N\", \"F\": \"N\", \"G\": \"N\", \"H\": \"N\"}}").Start())
+				using (var unit = Unit.Connect(form, devices, "{\"analog\": {\"A\": \"N\", \"B\": \"N\", \"C\": \"N\", \"D\": \"N\", \"E\": \"N\", \"F\": \"N\", \"G\": \"N\", \"H\": \"N\"}}"))
 				{
-					Assert.True(Ui.Until(() => Online(form)));
 					Assert.True(Ui.Get<CheckBox>(form, "chkAnalogMode").Checked);
 					Assert.False(Ui.Get<Button>(form, "btnOnOff").Visible);
 					Assert.False(Ui.Get<ColorSlider>(form, "colorSlider0").Enabled);
@@ -64,9 +62,8 @@ namespace LightBridge.Tests
 			// A unit with a sequence queued comes back in sequence mode, running, menus locked.
 			Ui.Run((form, devices) =>
 			{
-				using (var unit = new Unit(devices, "{\"records\": {\"A\": \"S2040\", \"B\": \"S0000\", \"C\": \"S0000\", \"D\": \"S0000\", \"E\": \"S0000\", \"F\": \"S0000\", \"G\": \"S0000\", \"H\": \"S1010\"}}").Start())
+				using (var unit = Unit.Connect(form, devices, "{\"records\": {\"A\": \"S2040\", \"B\": \"S0000\", \"C\": \"S0000\", \"D\": \"S0000\", \"E\": \"S0000\", \"F\": \"S0000\", \"G\": \"S0000\", \"H\": \"S1010\"}}"))
 				{
-					Assert.True(Ui.Until(() => Online(form)));
 					Assert.Equal(FormMain.Mode.Sequence, Ui.Get<ToolStripDropDownButton>(form, "toolStripDropDownButtonMode").Tag);
 					Assert.Equal("1", Ui.Get<Label>(form, "lblSequence0").Text);
 					Assert.Equal("2", Ui.Get<Label>(form, "lblSequence7").Text);
@@ -81,9 +78,8 @@ namespace LightBridge.Tests
 			Ui.Run((form, devices) =>
 			{
 				var dialogs = Ui.CloseDialogs(form);
-				using (var unit = new Unit(devices, "{\"records\": {\"A\": \"SN050\", \"B\": \"SF040\", \"C\": \"XF000\", \"D\": \"XF000\", \"E\": \"XF000\", \"F\": \"XF000\", \"G\": \"XF000\", \"H\": \"XF000\"}}").Start())
+				using (var unit = Unit.Connect(form, devices, "{\"records\": {\"A\": \"SN050\", \"B\": \"SF040\", \"C\": \"XF000\", \"D\": \"XF000\", \"E\": \"XF000\", \"F\": \"XF000\", \"G\": \"XF000\", \"H\": \"XF000\"}}"))
 				{
-					Assert.True(Ui.Until(() => Online(form)));
 					Assert.Equal(new[] { "Possbile Demo Run Previously" }, dialogs);
 					Assert.Contains("CSSAXF000BXF000CXF000DXF000EXF000FXF000GXF000HXF000", unit.Log);
 					Assert.Equal(FormMain.Mode.Standard, Ui.Get<ToolStripDropDownButton>(form, "toolStripDropDownButtonMode").Tag);

@@ -6,20 +6,12 @@ namespace LightBridge.Tests
 {
 	public class StandardTests
 	{
-		private static Unit Connect(FormMain form, string devices)
-		{
-			var unit = new Unit(devices).Start();
-			Assert.True(Ui.Until(() => Ui.Get<ToolStripStatusLabel>(form, "toolStripStatusLabelLine").Text == "Online"));
-			unit.Received();
-			return unit;
-		}
-
 		[Fact]
 		public void SelectSetIntensityAndSwitchOnAndOff()
 		{
 			Ui.Run((form, devices) =>
 			{
-				using (var unit = Connect(form, devices))
+				using (var unit = Unit.Connect(form, devices))
 				{
 					var waveOn = Ui.Get<Bitmap[]>(form, "WaveOn");
 					var check0 = Ui.Get<CheckBox>(form, "checkBoxSelection0");
@@ -74,7 +66,7 @@ namespace LightBridge.Tests
 			const string off = "ANHF\nANGF\nANFF\nANEF\nANDF\nANCF\nANBF\nANAF\nCSSAXF000BXF000CXF000DXF000EXF000FXF000GXF000HXF000\n";
 			Ui.Run((form, devices) =>
 			{
-				using (var unit = Connect(form, devices))
+				using (var unit = Unit.Connect(form, devices))
 				{
 					var analogue = Ui.Get<CheckBox>(form, "chkAnalogMode");
 					var label = Ui.Get<Label>(form, "lblAnalog");

@@ -52,6 +52,15 @@ namespace LightBridge.Tests
 			return news;
 		}
 
+		/// <summary>Plugs a unit in and waits until the window shows it Online.</summary>
+		public static Unit Connect(FormMain form, string devices, string state = null)
+		{
+			var unit = new Unit(devices, state).Start();
+			Xunit.Assert.True(Ui.Until(() => Ui.Get<System.Windows.Forms.ToolStripStatusLabel>(form, "toolStripStatusLabelLine").Text == "Online"));
+			unit.Received();
+			return unit;
+		}
+
 		public Unit Start()
 		{
 			process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs", "unit.py") + "\" --dir \"" + devices + "\"") { UseShellExecute = false });
