@@ -94,6 +94,7 @@ namespace LightBridge
             this.toolStripStatusLabelLine = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusLabelStatus = new System.Windows.Forms.ToolStripStatusLabel();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.imageListStatus = new System.Windows.Forms.ImageList(this.components);
             this.timerStatusRefresh = new System.Windows.Forms.Timer(this.components);
             this.timerDemo = new System.Windows.Forms.Timer(this.components);
@@ -166,6 +167,7 @@ namespace LightBridge
             //
             this.toolStripMenuItemSaveMode.Name = "toolStripMenuItemSaveMode";
             this.toolStripMenuItemSaveMode.Text = "Save Preset...";
+            this.toolStripMenuItemSaveMode.Click += new System.EventHandler(this.toolStripMenuItemSaveMode_Click);
             //
             // toolStripMenuItemTools
             //
@@ -769,6 +771,12 @@ namespace LightBridge
             this.openFileDialog.Filter = "Preset files (*.xml)|*.xml|All files (*.*)|*.*";
             this.openFileDialog.Title = "Load Preset";
             //
+            // saveFileDialog
+            //
+            this.saveFileDialog.DefaultExt = "xml";
+            this.saveFileDialog.Filter = "Preset files (*.xml)|*.xml|All files (*.*)|*.*";
+            this.saveFileDialog.Title = "Save Preset";
+            //
             // imageListStatus
             //
             this.imageListStatus.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
@@ -921,6 +929,7 @@ namespace LightBridge
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelLine;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelStatus;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog;
         private System.Windows.Forms.ImageList imageListStatus;
         private System.Windows.Forms.Timer timerStatusRefresh;
         private System.Windows.Forms.Timer timerDemo;

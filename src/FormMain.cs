@@ -269,6 +269,7 @@ namespace LightBridge
                                 toolStripDropDownButtonMode.Tag = Mode.Sequence;
 
                                 bool onGoing = false;
+                                seqIndex = 0;
                                 for (int i = 0; i < 8; i++)
                                 {
                                     char[] code = { 'A', 'N', waves[i].Channel, 'F' };
@@ -309,6 +310,8 @@ namespace LightBridge
                                     seqLabels[i].Text = preset.SeqSel[i].ToString();
 
                                     onGoing |= (preset.SeqSel[i] != 0);
+                                    if (preset.SeqSel[i] != 0)
+                                        seqIndex++;
                                 }
 
                                 btnClear.Visible = true;
@@ -352,6 +355,7 @@ namespace LightBridge
 
                                 bool demoOnGoing = false;
                                 demoChannels = new List<int>();
+                                seqIndex = 0;
                                 for (int i = 0; i < 8; i++)
                                 {
                                     char[] code = { 'A', 'N', waves[i].Channel, 'F' };
@@ -391,12 +395,14 @@ namespace LightBridge
 
                                     if (preset.SeqSel[i] != 0)
                                     {
-                                        // A SeqSel value is stored as a 1-based sequence position,
-                                        // so subtracting 1 gives a 0-based value. For example,
-                                        // SeqSel 3 gives 2.
-                                        demoChannels.Add(preset.SeqSel[i] - 1);
+                                        // demoChannels holds the columns; SeqSel is each one's
+                                        // 1-based position, by which they are ordered below.
+                                        demoChannels.Add(i);
+                                        seqIndex++;
                                     }
                                 }
+                                demoChannels.Sort((a, b) => preset.SeqSel[a].CompareTo(preset.SeqSel[b]));
+                                (preset.demoMode == DemoMode.Ramp ? rdDemoRamp : rdDemoPulse).Checked = true;
 
                                 btnClear.Visible = true;
                                 ClearButtonUpdateImage();
@@ -432,6 +438,31 @@ namespace LightBridge
                 // same pattern is repeated in the other handlers.
                 if (ex.Message != "com") throw new Exception(ex.Message);
             }
+        }
+
+        private void toolStripMenuItemSaveMode_Click(object sender, EventArgs e)
+        {
+            if (saveFileDialog.ShowDialog(this) != DialogResult.OK)
+                return;
+
+            // The analogue box tells Analogue from Standard, as the loader's Analogue branch expects.
+            Mode mode = (Mode)toolStripDropDownButtonMode.Tag;
+            if (mode == Mode.Standard && chkAnalogMode.Checked)
+                mode = Mode.Analogue;
+            Preset preset = new Preset(mode);
+            for (int i = 0; i < 8; i++)
+            {
+                preset.Intensity[i] = intensityUpdowns[i].Value;
+                preset.SeqSel[i] = (mode == Mode.Sequence || mode == Mode.Demo) ? Convert.ToInt32(seqLabels[i].Text) : (channelSelection[i].Checked ? 1 : 0);
+            }
+            preset.demoMode = rdDemoPulse.Checked ? DemoMode.Pulse : DemoMode.Ramp;
+
+            using (FileStream fileStream = new FileStream(saveFileDialog.FileName, FileMode.Create))
+            {
+                new System.Xml.Serialization.XmlSerializer(preset.GetType()).Serialize(fileStream, preset);
+            }
+            toolStripStatusLabelStatus.Text = "Preset saved: " + saveFileDialog.FileName;
+            toolStripStatusLabelStatus.ToolTipText = toolStripStatusLabelStatus.Text;
         }
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -918,8 +949,7 @@ namespace LightBridge
                             _onButtonType = OnButtonType.BLUE_READAY;
                             OnButtonUpdateImage();
                             // Sequence positions are handed out in click order starting at 1.
-                            // seqIndex is reset to 0 only by btnClear, so a preset loaded with
-                            // existing numbers keeps counting from the previous seqIndex.
+                            // seqIndex counts the positions given, also those of a loaded preset.
                             seqLabels[guiIndex].Text = (seqIndex + 1).ToString();
                             seqIndex++;
                         }
@@ -937,9 +967,8 @@ namespace LightBridge
                             _onButtonType = OnButtonType.OFF;
                             OnButtonUpdateImage();
                             seqLabels[guiIndex].Text = (seqIndex + 1).ToString();
-                            // demoChannels keeps the GUI indices in click order. The preset loader
-                            // instead adds SeqSel minus 1, which are sequence positions rather
-                            // than channel indices.
+                            // demoChannels keeps the GUI indices in click order, as the preset
+                            // loader does.
                             demoChannels.Add(guiIndex);
                             seqIndex++;
                         }

@@ -99,12 +99,39 @@ namespace LightBridge.Tests
 					titles.Add(open.Text);
 					if (onDialog != null)
 						onDialog(open);
-					open.Close();
+					if (open.Visible)
+						open.Close();
 				}
 			};
 			timer.Start();
 			main.Disposed += (sender, e) => timer.Dispose();
 			return titles;
+		}
+
+		/// <summary>
+		/// Answers a file dialog as a user does: types the path into its file name box and presses
+		/// its accept button. With no path, or on another dialog, it does nothing (the dialog is then
+		/// closed, that is, cancelled).
+		/// </summary>
+		public static void AnswerFileDialog(Form dialog, string path)
+		{
+			// The file name box is the editable plain combo box (the folder box is a subclass).
+			ComboBox name = Find<ComboBox>(dialog, box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown);
+			if (path == null || name == null || dialog.AcceptButton == null)
+				return;
+			name.Text = path;
+			dialog.AcceptButton.PerformClick();
+		}
+
+		private static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+		{
+			foreach (Control child in parent.Controls)
+			{
+				T found = child is T && match((T)child) ? (T)child : Find(child, match);
+				if (found != null)
+					return found;
+			}
+			return null;
 		}
 
 		/// <summary>Clicks a control as the mouse does: a check box toggles, then Click is raised.</summary>
