@@ -181,6 +181,7 @@ namespace LightBridge
             //
             this.toolStripMenuItemConfigurator.Name = "toolStripMenuItemConfigurator";
             this.toolStripMenuItemConfigurator.Text = "Configurator";
+            this.toolStripMenuItemConfigurator.Click += new System.EventHandler(this.toolStripMenuItemConfigurator_Click);
             //
             // toolStripMenuItemTopMost
             //
@@ -193,11 +194,13 @@ namespace LightBridge
             //
             this.toolStripMenuItemCopyDiag.Name = "toolStripMenuItemCopyDiag";
             this.toolStripMenuItemCopyDiag.Text = "Copy Diagnostics";
+            this.toolStripMenuItemCopyDiag.Click += new System.EventHandler(this.toolStripMenuItemCopyDiag_Click);
             //
             // toolStripMenuItemUpgrateFirmware
             //
             this.toolStripMenuItemUpgrateFirmware.Name = "toolStripMenuItemUpgrateFirmware";
             this.toolStripMenuItemUpgrateFirmware.Text = "Upgrade Firmware";
+            this.toolStripMenuItemUpgrateFirmware.Click += new System.EventHandler(this.toolStripMenuItemUpgrateFirmware_Click);
             //
             // userManualToolStripMenuItem
             //
@@ -259,6 +262,7 @@ namespace LightBridge
             this.toolStripMenuItemMinimize.Text = "_";
             this.toolStripMenuItemMinimize.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.toolStripMenuItemMinimize.AutoSize = false;
+            this.toolStripMenuItemMinimize.Click += new System.EventHandler(this.toolStripMenuItemMinimize_Click);
             //
             // toolStripMenuItemClose
             //
@@ -266,6 +270,7 @@ namespace LightBridge
             this.toolStripMenuItemClose.Text = "X";
             this.toolStripMenuItemClose.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.toolStripMenuItemClose.AutoSize = false;
+            this.toolStripMenuItemClose.Click += new System.EventHandler(this.toolStripMenuItemClose_Click);
             //
             // pnlBasic
             //

@@ -465,6 +465,49 @@ namespace LightBridge
             toolStripStatusLabelStatus.ToolTipText = toolStripStatusLabelStatus.Text;
         }
 
+        private void toolStripMenuItemMinimize_Click(object sender, EventArgs e)
+        {
+            WindowState = FormWindowState.Minimized;
+        }
+
+        private void toolStripMenuItemClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void toolStripMenuItemCopyDiag_Click(object sender, EventArgs e)
+        {
+            Clipboard.SetText(sysInfo);
+        }
+
+        private void toolStripMenuItemConfigurator_Click(object sender, EventArgs e)
+        {
+            // The lamp data and currents are kept by the unit's channel letter, A to H.
+            string text = "";
+            for (int i = 0; i < 8; i++)
+            {
+                int letter = waves[i].Channel - 'A';
+                text += waves[i].Label + " nm (channel " + waves[i].Channel + "): lamp part " + lamPartNumbers[letter]
+                    + ", lamp serial " + lamSerials[letter] + ", max current " + (maxCurrent[letter] / 10m).ToString("0.0") + " A\n";
+            }
+            MessageBox.Show(text, "Configurator", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void toolStripMenuItemUpgrateFirmware_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // The unit restarts in its bootloader; the polling worker then finds it in Boot
+                // state and ProgressChanged shows the loader.
+                firmwareUpdate = true;
+                WriteLine("DFU");
+            }
+            catch (Exception ex)
+            {
+                if (ex.Message != "com") throw new Exception(ex.Message);
+            }
+        }
+
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             formClosing = true;

@@ -50,7 +50,8 @@ namespace LightBridge.Tests
 						finally
 						{
 							Get<System.ComponentModel.BackgroundWorker>(form, "backgroundWorkerComPortCheck").CancelAsync();
-							form.Close();
+							if (!form.IsDisposed)
+								form.Close();
 						}
 					}
 				}
@@ -132,6 +133,13 @@ namespace LightBridge.Tests
 					return found;
 			}
 			return null;
+		}
+
+		/// <summary>The text of a message box (Mono's message box form keeps it in msgbox_text).</summary>
+		public static string MessageText(Form dialog)
+		{
+			FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+			return text == null ? null : (string)text.GetValue(dialog);
 		}
 
 		/// <summary>Clicks a control as the mouse does: a check box toggles, then Click is raised.</summary>
