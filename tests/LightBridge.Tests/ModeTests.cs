@@ -9,11 +9,6 @@ namespace LightBridge.Tests
 	{
 		private const string Reset = "ANHF\nANGF\nANFF\nANEF\nANDF\nANCF\nANBF\nANAF\nCSSAXF000BXF000CXF000DXF000EXF000FXF000GXF000HXF000\n";
 
-		private static void SwitchTo(FormMain form, string item)
-		{
-			Ui.Get<ToolStripMenuItem>(form, item).PerformClick();
-		}
-
 		[Fact]
 		public void SwitchingModeResetsTheUnitAndShowsThatModesControls()
 		{
@@ -27,24 +22,24 @@ namespace LightBridge.Tests
 					var demo = Ui.Get<Panel>(form, "pnlDemo");
 					var analogue = Ui.Get<CheckBox>(form, "chkAnalogMode");
 
-					SwitchTo(form, "toolStripMenuItemSequence");
+					Ui.Menu(form, "toolStripMenuItemSequence");
 					Assert.Equal(Reset, unit.Received());
 					Assert.Equal(FormMain.Mode.Sequence, mode.Tag);
 					Assert.Equal("Sequence ", mode.Text);
 					Assert.True(label.Visible && clear.Visible && !demo.Visible && !analogue.Visible);
 
-					SwitchTo(form, "toolStripMenuItemDemo");
+					Ui.Menu(form, "toolStripMenuItemDemo");
 					Assert.Equal(Reset, unit.Received());
 					Assert.Equal(FormMain.Mode.Demo, mode.Tag);
 					Assert.True(label.Visible && clear.Visible && demo.Visible && !analogue.Visible);
 
-					SwitchTo(form, "toolStripMenuItemStandard");
+					Ui.Menu(form, "toolStripMenuItemStandard");
 					Assert.Equal(Reset, unit.Received());
 					Assert.Equal("Standard/TTL", mode.Text);
 					Assert.True(!label.Visible && !clear.Visible && !demo.Visible && analogue.Visible);
 
 					// The mode shown already is not switched again.
-					SwitchTo(form, "toolStripMenuItemStandard");
+					Ui.Menu(form, "toolStripMenuItemStandard");
 					Assert.Equal("", unit.Received());
 				}
 			});
@@ -57,7 +52,7 @@ namespace LightBridge.Tests
 			{
 				using (var unit = Unit.Connect(form, devices))
 				{
-					SwitchTo(form, "toolStripMenuItemSequence");
+					Ui.Menu(form, "toolStripMenuItemSequence");
 					unit.Received();
 					var button = Ui.Get<Button>(form, "btnOnOff");
 					var status = Ui.Get<ToolStripStatusLabel>(form, "toolStripStatusLabelStatus");
@@ -106,7 +101,7 @@ namespace LightBridge.Tests
 			{
 				using (var unit = Unit.Connect(form, devices))
 				{
-					SwitchTo(form, "toolStripMenuItemDemo");
+					Ui.Menu(form, "toolStripMenuItemDemo");
 					var button = Ui.Get<Button>(form, "btnOnOff");
 					var timer = Ui.Get<Timer>(form, "timerDemo");
 					var interval = Ui.Get<NumericUpDown>(form, "udDemoInterval");
@@ -172,9 +167,9 @@ namespace LightBridge.Tests
 				{
 					var info = Ui.Get<Button>(form, "btnInfo");
 					info.PerformClick();
-					SwitchTo(form, "toolStripMenuItemSequence");
+					Ui.Menu(form, "toolStripMenuItemSequence");
 					info.PerformClick();
-					SwitchTo(form, "toolStripMenuItemDemo");
+					Ui.Menu(form, "toolStripMenuItemDemo");
 					info.PerformClick();
 				}
 				Assert.Equal(new[] { "Device Offline", "Standard/TTL", "Sequence Mode", "Demo Mode" }, dialogs);

@@ -29,11 +29,6 @@ namespace LightBridge.Tests
 				Ui.Click(Ui.Get<CheckBox>(form, "checkBoxSelection" + column));
 		}
 
-		private static void SwitchTo(FormMain form, string item)
-		{
-			Ui.Get<ToolStripMenuItem>(form, item).PerformClick();
-		}
-
 		private static string Label(FormMain form, int column)
 		{
 			return Ui.Get<Label>(form, "lblSequence" + column).Text;
@@ -86,7 +81,7 @@ namespace LightBridge.Tests
 					Assert.Equal("ANHN\nANGN\nANFN\nANEN\nANDN\nANCN\nANBN\nANAN\nCSSASN000BSN000CSN000DSN000ESN000FSN000GSN000HSN000\n", unit.Received());
 
 					// Sequence: the positions, and the next tick follows them.
-					SwitchTo(form, "toolStripMenuItemSequence");
+					Ui.Menu(form, "toolStripMenuItemSequence");
 					Ui.Get<PercentageUpDown>(form, "percentageUpDown3").Value = 25m;
 					Tick(form, 3, 6);
 					Save(form, Path.Combine(devices, "sequence.xml"));
@@ -103,13 +98,13 @@ namespace LightBridge.Tests
 					button.PerformClick();
 
 					// Demo: the channel order and Ramp.
-					SwitchTo(form, "toolStripMenuItemDemo");
+					Ui.Menu(form, "toolStripMenuItemDemo");
 					Ui.Get<RadioButton>(form, "rdDemoRamp").Checked = true;
 					Tick(form, 5, 2);
 					Save(form, Path.Combine(devices, "demo.xml"));
 					Ui.Get<Button>(form, "btnClear").PerformClick();
 					Ui.Get<RadioButton>(form, "rdDemoPulse").Checked = true;
-					SwitchTo(form, "toolStripMenuItemStandard");
+					Ui.Menu(form, "toolStripMenuItemStandard");
 					Load(form, Path.Combine(devices, "demo.xml"));
 					Assert.Equal(FormMain.Mode.Demo, Ui.Get<ToolStripDropDownButton>(form, "toolStripDropDownButtonMode").Tag);
 					Assert.True(Ui.Get<RadioButton>(form, "rdDemoRamp").Checked);
@@ -129,7 +124,7 @@ namespace LightBridge.Tests
 				Ui.CloseDialogs(form, dialog => Ui.AnswerFileDialog(dialog, answer));
 				using (Unit.Connect(form, devices))
 				{
-					SwitchTo(form, "toolStripMenuItemDemo");
+					Ui.Menu(form, "toolStripMenuItemDemo");
 					Tick(form, 6, 1, 4);
 					Save(form, file);
 				}

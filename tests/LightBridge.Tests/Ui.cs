@@ -142,6 +142,12 @@ namespace LightBridge.Tests
 			return text == null ? null : (string)text.GetValue(dialog);
 		}
 
+		/// <summary>Clicks one of the form's menu items.</summary>
+		public static void Menu(FormMain form, string item)
+		{
+			Get<ToolStripMenuItem>(form, item).PerformClick();
+		}
+
 		/// <summary>Clicks a control as the mouse does: a check box toggles, then Click is raised.</summary>
 		public static void Click(Control control)
 		{

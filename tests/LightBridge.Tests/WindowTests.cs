@@ -7,11 +7,6 @@ namespace LightBridge.Tests
 {
 	public class WindowTests
 	{
-		private static void Menu(FormMain form, string item)
-		{
-			Ui.Get<ToolStripMenuItem>(form, item).PerformClick();
-		}
-
 		[Fact]
 		public void ZoomInAndOutResizesTheWindowAndItsImages()
 		{
@@ -28,17 +23,17 @@ namespace LightBridge.Tests
 					Assert.Equal(buttonSize, button.Image.Width);
 				};
 				expect(320, 274, 32, 32);
-				Menu(form, "toolStripMenuItemZoomIn");
+				Ui.Menu(form, "toolStripMenuItemZoomIn");
 				expect(384, 328, 40, 38);
-				Menu(form, "toolStripMenuItemZoomIn");
+				Ui.Menu(form, "toolStripMenuItemZoomIn");
 				expect(480, 410, 48, 48);
-				Menu(form, "toolStripMenuItemZoomIn");
+				Ui.Menu(form, "toolStripMenuItemZoomIn");
 				expect(480, 410, 48, 48);
-				Menu(form, "toolStripMenuItemZoomOut");
+				Ui.Menu(form, "toolStripMenuItemZoomOut");
 				expect(384, 328, 40, 38);
-				Menu(form, "toolStripMenuItemZoomOut");
+				Ui.Menu(form, "toolStripMenuItemZoomOut");
 				expect(320, 274, 32, 32);
-				Menu(form, "toolStripMenuItemZoomOut");
+				Ui.Menu(form, "toolStripMenuItemZoomOut");
 				expect(320, 274, 32, 32);
 			});
 		}
@@ -50,7 +45,7 @@ namespace LightBridge.Tests
 			{
 				using (Unit.Connect(form, devices))
 				{
-					Menu(form, "toolStripMenuItemMinimize");
+					Ui.Menu(form, "toolStripMenuItemMinimize");
 					// Under Xvfb no window manager iconifies the window, so Mono's Form reports Normal;
 					// its own record of the state asked for is read instead.
 					Assert.Equal(FormWindowState.Minimized, typeof(Form).GetField("window_state", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form));
@@ -61,7 +56,7 @@ namespace LightBridge.Tests
 
 					var port = Ui.Get<System.IO.Ports.SerialPort>(form, "serialPort");
 					Assert.True(port.IsOpen);
-					Menu(form, "toolStripMenuItemClose");
+					Ui.Menu(form, "toolStripMenuItemClose");
 					Assert.True(form.IsDisposed);
 					Assert.False(port.IsOpen);
 				}
@@ -76,10 +71,10 @@ namespace LightBridge.Tests
 				using (var unit = Unit.Connect(form, devices))
 				{
 					Assert.False(form.TopMost);
-					Menu(form, "toolStripMenuItemTopMost");
+					Ui.Menu(form, "toolStripMenuItemTopMost");
 					Assert.True(form.TopMost);
 					Assert.Equal("WINDOWTOPON\n", unit.Received());
-					Menu(form, "toolStripMenuItemTopMost");
+					Ui.Menu(form, "toolStripMenuItemTopMost");
 					Assert.False(form.TopMost);
 					Assert.Equal("WINDOWTOPOFF\n", unit.Received());
 				}
@@ -101,7 +96,7 @@ namespace LightBridge.Tests
 			{
 				using (Unit.Connect(form, devices))
 				{
-					Menu(form, "toolStripMenuItemCopyDiag");
+					Ui.Menu(form, "toolStripMenuItemCopyDiag");
 					Assert.Equal("Model: LB-8\r\nFirmware Version: 1.0.0\r\nSerial: LB000001\r\nPart number: LB8-0001\r\n", Clipboard.GetText());
 				}
 			});
@@ -116,7 +111,7 @@ namespace LightBridge.Tests
 				Ui.CloseDialogs(form, dialog => text = Ui.MessageText(dialog));
 				using (Unit.Connect(form, devices))
 				{
-					Menu(form, "toolStripMenuItemConfigurator");
+					Ui.Menu(form, "toolStripMenuItemConfigurator");
 					Assert.True(Ui.Until(() => text != null));
 					string[] lines = text.TrimEnd('\n').Split('\n');
 					Assert.Equal(8, lines.Length);
@@ -145,12 +140,12 @@ namespace LightBridge.Tests
 				var line = Ui.Get<ToolStripStatusLabel>(form, "toolStripStatusLabelLine");
 				using (var unit = Unit.Connect(form, devices))
 				{
-					Menu(form, "toolStripMenuItemUpgrateFirmware");
+					Ui.Menu(form, "toolStripMenuItemUpgrateFirmware");
 					Assert.Equal("DFU\n", unit.Received());
 					Assert.True(Ui.Until(() => dialogs.Contains("Firmware Update")));
 					Assert.True(Ui.Until(() => line.Text == "Online" && form.Visible, 15000));
 					Assert.True(Ui.Get<bool>(form, "firmwareUpdate"));
-					Menu(form, "toolStripMenuItemCopyDiag");
+					Ui.Menu(form, "toolStripMenuItemCopyDiag");
 					Assert.Contains("Firmware Version: 2.1.0\r\n", Clipboard.GetText());
 				}
 			});
