@@ -778,6 +778,7 @@ namespace LightBridge
                         toolStripDropDownButtonMode.ToolTipText = "Sequence  Mode";
                         toolStripDropDownButtonMode.Tag = Mode.Sequence;
                         bool sequenceRunning = false;
+                        seqIndex = 0;
                         for (int i = 0; i < 8; i++)
                         {
                             int j = CHANNEL_MIRROR[i];

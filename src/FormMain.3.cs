@@ -97,14 +97,17 @@ namespace LightBridge
                         case 1:
                             intensityBars[i].ThumbImage = Resources.circle18;
                             chkAnalogMode.Image = Resources.Checkbox20x20Unselected;
+                            channelSelection[i].Image = Resources.Checkbox20x20Unselected;
                             break;
                         case 2:
                             intensityBars[i].ThumbImage = Resources.circle20;
                             chkAnalogMode.Image = Resources.Checkbox24x24Unselected;
+                            channelSelection[i].Image = Resources.Checkbox24x24Unselected;
                             break;
                         default:
                             intensityBars[i].ThumbImage = Resources.circle16;
                             chkAnalogMode.Image = Resources.Checkbox_OFF;
+                            channelSelection[i].Image = Resources.Checkbox_OFF;
                             break;
                     }
                     intensityBars[i].Value = 0;

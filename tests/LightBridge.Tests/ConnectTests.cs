@@ -72,6 +72,15 @@ namespace LightBridge.Tests
 					Assert.True((bool)Ui.Get<Button>(form, "btnOnOff").Tag);
 					Assert.False(Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItemSaveMode").Enabled);
 					Assert.False(Ui.Get<ToolStripDropDownButton>(form, "toolStripDropDownButtonMode").Enabled);
+
+					// Unplugged and plugged back, then stopped: the next ticked channel is third.
+					unit.Stop();
+					Assert.True(Ui.Until(() => !Online(form)));
+					unit.Start();
+					Assert.True(Ui.Until(() => Online(form)));
+					Ui.Get<Button>(form, "btnOnOff").PerformClick();
+					Ui.Click(Ui.Get<CheckBox>(form, "checkBoxSelection3"));
+					Assert.Equal("3", Ui.Get<Label>(form, "lblSequence3").Text);
 				}
 			});
 			// Records with both SF and SN are reset after a warning.

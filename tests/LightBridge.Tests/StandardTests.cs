@@ -72,6 +72,10 @@ namespace LightBridge.Tests
 					var label = Ui.Get<Label>(form, "lblAnalog");
 					var button = Ui.Get<Button>(form, "btnOnOff");
 					var slider = Ui.Get<ColorSlider>(form, "colorSlider3");
+					// The 435 nm channel is selected before Analogue goes on.
+					var check1 = Ui.Get<CheckBox>(form, "checkBoxSelection1");
+					Ui.Click(check1);
+					unit.Received();
 					foreach (Control control in new Control[] { analogue, label, label, analogue })
 					{
 						bool wasOn = analogue.Checked;
@@ -82,6 +86,10 @@ namespace LightBridge.Tests
 						Assert.Equal(wasOn, slider.Enabled);
 						Assert.Equal(wasOn, Ui.Get<CheckBox>(form, "checkBoxSelection3").Visible);
 					}
+					// After Analogue goes off it is unchecked and shows the unselected box.
+					var unselected = (Bitmap)new System.Resources.ResourceManager("LightBridge.Properties.Resources", typeof(FormMain).Assembly).GetObject("Checkbox_OFF");
+					Assert.False(check1.Checked);
+					Assert.Equal(unselected.GetPixel(0, 0), ((Bitmap)check1.Image).GetPixel(0, 0));
 				}
 			});
 		}
