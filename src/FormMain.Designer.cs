@@ -708,10 +708,10 @@ namespace LightBridge
             //
             // pnlDemo
             //
-            this.pnlDemo.Controls.Add(this.rdDemoPulse);
-            this.pnlDemo.Controls.Add(this.rdDemoRamp);
             this.pnlDemo.Controls.Add(this.lblInterval);
             this.pnlDemo.Controls.Add(this.udDemoInterval);
+            this.pnlDemo.Controls.Add(this.rdDemoPulse);
+            this.pnlDemo.Controls.Add(this.rdDemoRamp);
             this.pnlDemo.Name = "pnlDemo";
             this.pnlDemo.Visible = false;
             //
