@@ -358,16 +358,19 @@ namespace LightBridge
             comA = "";
             using (var searcher = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity"))
             {
-                var ports = searcher.Get();
+                using (var ports = searcher.Get())
                 foreach (var port in ports)
                 {
                     string deviceID = port["DeviceID"].ToString();
                     if (deviceID.Contains("0483") && deviceID.Contains("A080"))
                     {
-                        comA = port["Name"].ToString();
-                        int n = comA.IndexOf("(") + 1;
-                        int m = comA.IndexOf(")");
-                        comA = comA.Substring(n, m - n);
+                        string name = port["Name"].ToString();
+                        int n = name.IndexOf("(") + 1;
+                        int m = name.IndexOf(")");
+                        // An entry whose name holds no port, such as the composite parent, is skipped.
+                        if (n == 0 || m < n)
+                            continue;
+                        comA = name.Substring(n, m - n);
                         result = true;
                     }
                 }

@@ -17,6 +17,8 @@ namespace LightBridge.Tests
 			const string state = "{\"records\": {\"A\": \"SN050\", \"B\": \"XF000\", \"C\": \"XF030\", \"D\": \"XF000\", \"E\": \"XF000\", \"F\": \"XF000\", \"G\": \"XF000\", \"H\": \"XF020\"}}";
 			Ui.Run((form, devices) =>
 			{
+				// The unit's composite parent entry carries its IDs too, but no port in its name.
+				System.IO.File.WriteAllLines(System.IO.Path.Combine(devices, "composite.device"), new[] { "Class=Win32_PnPEntity", "DeviceID=USB\\VID_0483&PID_A080\\LB000001", "Name=USB Composite Device" });
 				using (var unit = Unit.Connect(form, devices, state))
 				{
 					var waves = Ui.Get<Wave[]>(form, "waves");
