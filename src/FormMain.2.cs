@@ -598,7 +598,7 @@ namespace LightBridge
                 for (int i = 0; i < 8; i++)
                 {
                     lbContent = serialPort.ReadLine();                    
-                    maxCurrent[i] = (int)(Convert.ToSingle(lbContent.Substring(7)) * 10);
+                    maxCurrent[i] = (int)(Convert.ToSingle(lbContent.Substring(7), System.Globalization.CultureInfo.InvariantCulture) * 10);
                 }
                 toolStripMenuItemDemo.Enabled = true;
                 toolStripMenuItemSequence.Enabled = true;

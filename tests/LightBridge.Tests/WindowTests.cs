@@ -105,20 +105,32 @@ namespace LightBridge.Tests
 		[Fact]
 		public void ConfiguratorShowsEveryChannelsData()
 		{
-			Ui.Run((form, devices) =>
+			// The unit's currents read the same where the locale has a decimal comma.
+			foreach (string culture in new[] { "en-US", "de-DE" })
 			{
-				string text = null;
-				Ui.CloseDialogs(form, dialog => text = Ui.MessageText(dialog));
-				using (Unit.Connect(form, devices))
+				System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo(culture);
+				try
 				{
-					Ui.Menu(form, "toolStripMenuItemConfigurator");
-					Assert.True(Ui.Until(() => text != null));
-					string[] lines = text.TrimEnd('\n').Split('\n');
-					Assert.Equal(8, lines.Length);
-					Assert.Equal("365 nm (channel H): lamp part PN-LB000001-H, lamp serial SN-LB000001-H, max current 1.7 A", lines[0]);
-					Assert.Equal("740 nm (channel A): lamp part PN-LB000001-A, lamp serial SN-LB000001-A, max current 1.0 A", lines[7]);
+					Ui.Run((form, devices) =>
+					{
+						string text = null;
+						Ui.CloseDialogs(form, dialog => text = Ui.MessageText(dialog));
+						using (Unit.Connect(form, devices))
+						{
+							Ui.Menu(form, "toolStripMenuItemConfigurator");
+							Assert.True(Ui.Until(() => text != null));
+							string[] lines = text.TrimEnd('\n').Split('\n');
+							Assert.Equal(8, lines.Length);
+							Assert.Equal("365 nm (channel H): lamp part PN-LB000001-H, lamp serial SN-LB000001-H, max current " + 1.7m.ToString("0.0") + " A", lines[0]);
+							Assert.Equal("740 nm (channel A): lamp part PN-LB000001-A, lamp serial SN-LB000001-A, max current " + 1.0m.ToString("0.0") + " A", lines[7]);
+						}
+					});
 				}
-			});
+				finally
+				{
+					System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+				}
+			}
 		}
 
 		[Fact]
