@@ -546,18 +546,19 @@ namespace LightBridge
                 if (usbState != newUsbState)
                 {
                     // usbState is written on the worker thread and then read in ProgressChanged on
-                    // the UI thread. If the state changes again before that handler runs, the
-                    // handler sees the newer state while e.UserState still carries the port name
-                    // from the earlier report.
+                    // the UI thread. Each report carries its own state and port name, and the
+                    // handler skips a report that a newer one has overtaken.
                     usbState = newUsbState;
                     //Handle events from the DoWork in the ProgressChanged event.
-                    backgroundWorkerComPortCheck.ReportProgress(0, outputCom);
+                    backgroundWorkerComPortCheck.ReportProgress((int)newUsbState, outputCom);
                 }
             }
         }
 
         private void backgroundWorkerComPortCheck_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            if ((UsbState)e.ProgressPercentage != usbState)
+                return;
             //Handle the ProgressChanged events, set different action groups.
             switch (usbState)
             {

@@ -154,8 +154,11 @@ namespace LightBridge.Tests
 				{
 					Ui.Menu(form, "toolStripMenuItemUpgrateFirmware");
 					Assert.Equal("DFU\n", unit.Received());
+					// The window is busy while the unit drops off and comes back as the bootloader.
+					System.Threading.Thread.Sleep(2500);
 					Assert.True(Ui.Until(() => dialogs.Contains("Firmware Update")));
 					Assert.True(Ui.Until(() => line.Text == "Online" && form.Visible, 15000));
+					Assert.Equal(new[] { "Firmware Update" }, dialogs);
 					Assert.True(Ui.Get<bool>(form, "firmwareUpdate"));
 					Ui.Menu(form, "toolStripMenuItemCopyDiag");
 					Assert.Contains("Firmware Version: 2.1.0\r\n", Clipboard.GetText());
