@@ -891,7 +891,14 @@ namespace LightBridge
             TopMost = toolStripMenuItemTopMost.Checked;
             // The top-most setting is also stored on the unit, and LoadUnitStatus reads it back
             // with "WINDOWTOP?".
-            WriteLine(toolStripMenuItemTopMost.Checked ? "WINDOWTOPON" : "WINDOWTOPOFF");
+            try
+            {
+                WriteLine(toolStripMenuItemTopMost.Checked ? "WINDOWTOPON" : "WINDOWTOPOFF");
+            }
+            catch (Exception ex)
+            {
+                if (ex.Message != "com") throw new Exception(ex.Message);
+            }
         }
     }
 }

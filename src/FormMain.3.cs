@@ -33,107 +33,115 @@ namespace LightBridge
                     e.Graphics.DrawString(waves[index].Label, font, Brushes.White, new Point(2, 1));
                     break;
             }
+            font.Dispose();
         }
 
         private void chkAnalogMode_Click(object sender, EventArgs e)
         {
-            if (chkAnalogMode.Checked)
+            try
             {
-                // Each of the eight channels is disabled and zeroed, and gets its own command line
-                // built from waves[i].Channel.
-                for (var i = 0; i < 8; i++)
+                if (chkAnalogMode.Checked)
                 {
-                    waveBoxes[i].Image = WaveOff[i];
-
-                    intensityBars[i].Enabled = false;
-                    // Zoom 0 takes the default branch. Thumb and checkbox images must match the
-                    // sizes used by SmallForm, MidForm and LargeForm (16, 18 and 20 pixels for
-                    // thumbs).
-                    switch (this.zoomIndex)
+                    // Each of the eight channels is disabled and zeroed, and gets its own command line
+                    // built from waves[i].Channel.
+                    for (var i = 0; i < 8; i++)
                     {
-                        case 1:
-                            intensityBars[i].ThumbImage = Resources.circle18Grey;
-                            chkAnalogMode.Image = Resources.Checkbox20x20Selected;
-                            break;
-                        case 2:
-                            intensityBars[i].ThumbImage = Resources.circle20Grey;
-                            chkAnalogMode.Image = Resources.Checkbox24x24Selected;
-                            break;
-                        default:
-                            intensityBars[i].ThumbImage = Resources.circle16Grey;
-                            chkAnalogMode.Image = Resources.Checkbox_ON;
-                            break;
+                        waveBoxes[i].Image = WaveOff[i];
+
+                        intensityBars[i].Enabled = false;
+                        // Zoom 0 takes the default branch. Thumb and checkbox images must match the
+                        // sizes used by SmallForm, MidForm and LargeForm (16, 18 and 20 pixels for
+                        // thumbs).
+                        switch (this.zoomIndex)
+                        {
+                            case 1:
+                                intensityBars[i].ThumbImage = Resources.circle18Grey;
+                                chkAnalogMode.Image = Resources.Checkbox20x20Selected;
+                                break;
+                            case 2:
+                                intensityBars[i].ThumbImage = Resources.circle20Grey;
+                                chkAnalogMode.Image = Resources.Checkbox24x24Selected;
+                                break;
+                            default:
+                                intensityBars[i].ThumbImage = Resources.circle16Grey;
+                                chkAnalogMode.Image = Resources.Checkbox_ON;
+                                break;
+                        }
+
+                        // Both the slider and its number box are set to 0, so neither shows a stale
+                        // level while the controls are locked.
+                        intensityBars[i].Value = 0;
+
+                        intensityUpdowns[i].Enabled = false;
+                        channelSelection[i].Visible = false;
+                        intensityUpdowns[i].Value = 0;
+
+                        // The per-channel line is 'A', 'N', the channel's character, then 'N'. The
+                        // other branch sends the same line ending in 'F'.
+                        WriteLine(new string(new[] {'A', 'N', waves[i].Channel, 'N'}));
                     }
 
-                    // Both the slider and its number box are set to 0, so neither shows a stale
-                    // level while the controls are locked.
-                    intensityBars[i].Value = 0;
+                    // These adjacent literals are constants, so the compiler joins them into one
+                    // string. It goes out as a single WriteLine, after all eight per-channel lines.
+                    WriteLine("CSSASN000" + "BSN000" + "CSN000"
+                              + "DSN000" + "ESN000" + "FSN000" + "GSN000" + "HSN000");
 
-                    intensityUpdowns[i].Enabled = false;
-                    channelSelection[i].Visible = false;
-                    intensityUpdowns[i].Value = 0;
-
-                    // The per-channel line is 'A', 'N', the channel's character, then 'N'. The
-                    // other branch sends the same line ending in 'F'.
-                    WriteLine(new string(new[] {'A', 'N', waves[i].Channel, 'N'}));
+                    // The on/off button stays hidden for as long as analog mode is on. The other
+                    // branch shows it again.
+                    btnOnOff.Visible = false;
                 }
+                else
+                {
+                    for (var i = 0; i < 8; i++)
+                    {
+                        intensityBars[i].Enabled = true;
+                        switch (this.zoomIndex)
+                        {
+                            case 1:
+                                intensityBars[i].ThumbImage = Resources.circle18;
+                                chkAnalogMode.Image = Resources.Checkbox20x20Unselected;
+                                channelSelection[i].Image = Resources.Checkbox20x20Unselected;
+                                break;
+                            case 2:
+                                intensityBars[i].ThumbImage = Resources.circle20;
+                                chkAnalogMode.Image = Resources.Checkbox24x24Unselected;
+                                channelSelection[i].Image = Resources.Checkbox24x24Unselected;
+                                break;
+                            default:
+                                intensityBars[i].ThumbImage = Resources.circle16;
+                                chkAnalogMode.Image = Resources.Checkbox_OFF;
+                                channelSelection[i].Image = Resources.Checkbox_OFF;
+                                break;
+                        }
+                        intensityBars[i].Value = 0;
 
-                // These adjacent literals are constants, so the compiler joins them into one
-                // string. It goes out as a single WriteLine, after all eight per-channel lines.
-                WriteLine("CSSASN000" + "BSN000" + "CSN000"
-                          + "DSN000" + "ESN000" + "FSN000" + "GSN000" + "HSN000");
+                        intensityUpdowns[i].Enabled = true;
+                        intensityUpdowns[i].Value = 0;
+                        channelSelection[i].Visible = true;
+                        channelSelection[i].Enabled = true;
+                        channelSelection[i].Checked = false;
 
-                // The on/off button stays hidden for as long as analog mode is on. The other
-                // branch shows it again.
-                btnOnOff.Visible = false;
+                        // Sequence labels are hidden and every channel is unchecked, so no selection
+                        // carries over from before analog mode.
+                        seqLabels[i].Visible = false;
+
+                        WriteLine(new string(new[] {'A', 'N', waves[i].Channel, 'F'}));
+                    }
+
+                    WriteLine("CSSAXF000" + "BXF000" + "CXF000"
+                              + "DXF000" + "EXF000" + "FXF000" + "GXF000" + "HXF000");
+
+                    btnOnOff.Enabled = true;
+                    btnOnOff.Visible = true;
+                    // Leaving analog mode always resets the on/off button to OFF. The image call then
+                    // sizes it for the current zoom.
+                    this._onButtonType = OnButtonType.OFF;
+                    OnButtonUpdateImage();
+                }
             }
-            else
+            catch (Exception ex)
             {
-                for (var i = 0; i < 8; i++)
-                {
-                    intensityBars[i].Enabled = true;
-                    switch (this.zoomIndex)
-                    {
-                        case 1:
-                            intensityBars[i].ThumbImage = Resources.circle18;
-                            chkAnalogMode.Image = Resources.Checkbox20x20Unselected;
-                            channelSelection[i].Image = Resources.Checkbox20x20Unselected;
-                            break;
-                        case 2:
-                            intensityBars[i].ThumbImage = Resources.circle20;
-                            chkAnalogMode.Image = Resources.Checkbox24x24Unselected;
-                            channelSelection[i].Image = Resources.Checkbox24x24Unselected;
-                            break;
-                        default:
-                            intensityBars[i].ThumbImage = Resources.circle16;
-                            chkAnalogMode.Image = Resources.Checkbox_OFF;
-                            channelSelection[i].Image = Resources.Checkbox_OFF;
-                            break;
-                    }
-                    intensityBars[i].Value = 0;
-
-                    intensityUpdowns[i].Enabled = true;
-                    intensityUpdowns[i].Value = 0;
-                    channelSelection[i].Visible = true;
-                    channelSelection[i].Enabled = true;
-                    channelSelection[i].Checked = false;
-
-                    // Sequence labels are hidden and every channel is unchecked, so no selection
-                    // carries over from before analog mode.
-                    seqLabels[i].Visible = false;
-
-                    WriteLine(new string(new[] {'A', 'N', waves[i].Channel, 'F'}));
-                }
-
-                WriteLine("CSSAXF000" + "BXF000" + "CXF000"
-                          + "DXF000" + "EXF000" + "FXF000" + "GXF000" + "HXF000");
-
-                btnOnOff.Enabled = true;
-                btnOnOff.Visible = true;
-                // Leaving analog mode always resets the on/off button to OFF. The image call then
-                // sizes it for the current zoom.
-                this._onButtonType = OnButtonType.OFF;
-                OnButtonUpdateImage();
+                if (ex.Message != "com") throw new Exception(ex.Message);
             }
         }
 

@@ -90,6 +90,11 @@ namespace LightBridge.Tests
 					var unselected = (Bitmap)new System.Resources.ResourceManager("LightBridge.Properties.Resources", typeof(FormMain).Assembly).GetObject("Checkbox_OFF");
 					Assert.False(check1.Checked);
 					Assert.Equal(unselected.GetPixel(0, 0), ((Bitmap)check1.Image).GetPixel(0, 0));
+
+					// Ticked just as the unit is unplugged, before the window has seen it go.
+					unit.Stop();
+					Ui.Click(analogue);
+					Assert.True(analogue.Checked);
 				}
 			});
 		}

@@ -77,6 +77,11 @@ namespace LightBridge.Tests
 					Ui.Menu(form, "toolStripMenuItemTopMost");
 					Assert.False(form.TopMost);
 					Assert.Equal("WINDOWTOPOFF\n", unit.Received());
+
+					// Toggled just as the unit is unplugged, before the window has seen it go.
+					unit.Stop();
+					Ui.Menu(form, "toolStripMenuItemTopMost");
+					Assert.True(form.TopMost);
 				}
 			});
 			Ui.Run((form, devices) =>
