@@ -106,7 +106,6 @@ namespace LightBridge
                             {
                                 waveBoxes[i].Image = WaveOff[i];
                                 intensityBars[i].Enabled = true;
-                                intensityBars[i].ThumbImage = Properties.Resources.circle16;
                                 intensityBars[i].Value = 0;
                                 intensityUpdowns[i].Enabled = true;
                                 intensityUpdowns[i].Value = 0;
@@ -121,12 +120,15 @@ namespace LightBridge
                                 switch (zoomIndex)
                                 {
                                     case 1:
+                                        intensityBars[i].ThumbImage = Properties.Resources.circle18;
                                         channelSelection[i].Image = Properties.Resources.Checkbox20x20Unselected;
                                         break;
                                     case 2:
+                                        intensityBars[i].ThumbImage = Properties.Resources.circle20;
                                         channelSelection[i].Image = Properties.Resources.Checkbox24x24Unselected;
                                         break;
                                     default:
+                                        intensityBars[i].ThumbImage = Properties.Resources.circle16;
                                         channelSelection[i].Image = Properties.Resources.Checkbox_OFF;
                                         break;
                                 }
@@ -182,12 +184,15 @@ namespace LightBridge
                                 switch (zoomIndex)
                                 {
                                     case 1:
+                                        intensityBars[i].ThumbImage = Properties.Resources.circle18;
                                         channelSelection[i].Image = Properties.Resources.Checkbox20x20Unselected;
                                         break;
                                     case 2:
+                                        intensityBars[i].ThumbImage = Properties.Resources.circle20;
                                         channelSelection[i].Image = Properties.Resources.Checkbox24x24Unselected;
                                         break;
                                     default:
+                                        intensityBars[i].ThumbImage = Properties.Resources.circle16;
                                         channelSelection[i].Image = Properties.Resources.Checkbox_OFF;
                                         break;
                                 }
@@ -239,12 +244,15 @@ namespace LightBridge
                                 switch (zoomIndex)
                                 {
                                     case 1:
+                                        intensityBars[i].ThumbImage = Properties.Resources.circle18;
                                         channelSelection[i].Image = Properties.Resources.Checkbox20x20Unselected;
                                         break;
                                     case 2:
+                                        intensityBars[i].ThumbImage = Properties.Resources.circle20;
                                         channelSelection[i].Image = Properties.Resources.Checkbox24x24Unselected;
                                         break;
                                     default:
+                                        intensityBars[i].ThumbImage = Properties.Resources.circle16;
                                         channelSelection[i].Image = Properties.Resources.Checkbox_OFF;
                                         break;
                                 }

@@ -97,15 +97,13 @@ namespace LightBridge
                 if (result != System.Windows.Forms.DialogResult.Cancel)
                 {
                     // Deserialise the content of the file into a Preset
-                        FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open);
-                        System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fileStream);
                         Preset preset = new Preset();
-                        var formatter = new System.Xml.Serialization.XmlSerializer(preset.GetType());
-                        preset = (Preset)formatter.Deserialize(reader);
-                        fileStream.Close();
-
-                        toolStripStatusLabelStatus.Text = "Preset loaded: " + openFileDialog.FileName;
-                        toolStripStatusLabelStatus.ToolTipText = toolStripStatusLabelStatus.Text;
+                        using (FileStream fileStream = new FileStream(openFileDialog.FileName, FileMode.Open))
+                        {
+                            System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fileStream);
+                            var formatter = new System.Xml.Serialization.XmlSerializer(preset.GetType());
+                            preset = (Preset)formatter.Deserialize(reader);
+                        }
 
                         // Update the GUI to reflect the stored Preset
                         isControlInit = true;
@@ -301,10 +299,6 @@ namespace LightBridge
                                     channelSelection[i].Enabled = true;
                                     channelSelection[i].Visible = true;
                                     channelSelection[i].Checked = preset.SeqSel[i] != 0;
-                                    // This overwrites the zoom-specific image chosen just above
-                                    // with the plain 16-pixel checkbox image, whatever the zoom
-                                    // index.
-                                    channelSelection[i].Image = (channelSelection[i].Checked) ? LightBridge.Properties.Resources.Checkbox_ON : LightBridge.Properties.Resources.Checkbox_OFF;
 
                                     seqLabels[i].Visible = true;
                                     seqLabels[i].Text = preset.SeqSel[i].ToString();
@@ -428,6 +422,8 @@ namespace LightBridge
                                 break;
                         }
 
+                        toolStripStatusLabelStatus.Text = "Preset loaded: " + openFileDialog.FileName;
+                        toolStripStatusLabelStatus.ToolTipText = toolStripStatusLabelStatus.Text;
                         isControlInit = false;
                 }
             }
