@@ -139,7 +139,7 @@ namespace LightBridge
             this.picTopIcon.Name = "picTopIcon";
             this.picTopIcon.Size = new System.Drawing.Size(22, 22);
             this.picTopIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.picTopIcon.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox12_MouseDown);
+            this.picTopIcon.MouseDown += new System.Windows.Forms.MouseEventHandler(this.picTopIcon_MouseDown);
             //
             // menuStrip
             //

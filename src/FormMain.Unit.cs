@@ -357,13 +357,13 @@ namespace LightBridge
         /// <summary>
         /// Looks for a PnP entity whose DeviceID contains both IDs and takes the port name from the
         /// parentheses in its Name. For example, "USB Serial Device (COM5)" gives "COM5". If
-        /// several entries match, the last one wins. With no match, comA stays empty and the method
-        /// returns false.
+        /// several entries match, the last one wins. With no match, portName stays empty and the
+        /// method returns false.
         /// </summary>
-        private bool IsComPortAvailable(out string comA)
+        private bool IsComPortAvailable(out string portName)
         {
             bool result = false;
-            comA = "";
+            portName = "";
             using (var searcher = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity"))
             {
                 using (var ports = searcher.Get())
@@ -378,7 +378,7 @@ namespace LightBridge
                         // An entry whose name holds no port, such as the composite parent, is skipped.
                         if (n == 0 || m < n)
                             continue;
-                        comA = name.Substring(n, m - n);
+                        portName = name.Substring(n, m - n);
                         result = true;
                     }
                 }
@@ -555,21 +555,21 @@ namespace LightBridge
                     {
                         timerMonitoring.Enabled = true;
                         // i + 65 gives the channel letters 'A' through 'H'.
-                        string str = "XM0" + ((char)(i + 65)).ToString() + "?";
-                        string str2 = WriteLine(str);
+                        string query = "XM0" + ((char)(i + 65)).ToString() + "?";
+                        string reply = WriteLine(query);
                         waves[i].Channel = (char)(i + 65);
                         // The wave label is the fourth comma-separated field of the channel reply.
-                        waves[i].Label = str2.Split(new char[] { ',' })[3];
-                        str = "LAMSN:" + ((char)(i + 65)).ToString() + "?";
-                        str2 = WriteLine(str);
+                        waves[i].Label = reply.Split(new char[] { ',' })[3];
+                        query = "LAMSN:" + ((char)(i + 65)).ToString() + "?";
+                        reply = WriteLine(query);
                         // The "+ 2" skips the channel letter and one following character after the
                         // prefix.
-                        str2 = str2.Substring("LAMSN:".Length + 2);
-                        lamSerials[i] = str2;
-                        str = "LAMPN:" + ((char)(i + 65)).ToString() + "?";
-                        str2 = WriteLine(str);
-                        str2 = str2.Substring("LAMPN:".Length + 2);
-                        lamPartNumbers[i] = str2;
+                        reply = reply.Substring("LAMSN:".Length + 2);
+                        lamSerials[i] = reply;
+                        query = "LAMPN:" + ((char)(i + 65)).ToString() + "?";
+                        reply = WriteLine(query);
+                        reply = reply.Substring("LAMPN:".Length + 2);
+                        lamPartNumbers[i] = reply;
                     }
                     else
                     {
@@ -885,7 +885,7 @@ namespace LightBridge
             } 
         }
 
-        private void pictureBox12_MouseDown(object sender, MouseEventArgs e)
+        private void picTopIcon_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
