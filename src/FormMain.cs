@@ -756,7 +756,7 @@ namespace LightBridge
                                 command += codes[i];
 
                             }
-                            string rtnStr = WriteLine(command);
+                            WriteLine(command);
 
                             // While a sequence runs, presets, configuration, mode changes and
                             // channel selection are locked. They are unlocked only by the stop

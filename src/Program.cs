@@ -1,7 +1,4 @@
-using LightBridge.Properties;
 using System;
-using System.Diagnostics;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace LightBridge
@@ -24,9 +21,6 @@ namespace LightBridge
 			}
 			catch (Exception ex)
 			{
-				StackTrace st = new StackTrace(ex, true);
-				var allFrames = st.GetFrames().Where(frame => frame.GetFileLineNumber() != 0).ToList();
-
 				MessageBox.Show("There is an unexpected errror occured. The LightBridge. The error message is as below:\n\n" + ex.Message, "Shut Down",
 					 MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1 );
 			}
