@@ -270,7 +270,6 @@ namespace LightBridge
             rdDemoRamp.Location = new Point(3, 24);
             lblInterval.Font = new Font(lblPercent.Font.FontFamily, 8.25f);
             lblInterval.Location = new Point(61, 5);
-            lblInterval.Location = new Point(61, 5);
             udDemoInterval.Font = new Font(lblPercent.Font.FontFamily, 8.25f);
             udDemoInterval.Location = new Point(61, 22);
             udDemoInterval.Width = 60;

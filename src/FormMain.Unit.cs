@@ -136,7 +136,7 @@ namespace LightBridge
                                 
                                 // Each channel's analog input is switched off, using the channel
                                 // letter stored in waves[i].
-                                WriteLine("A" + "N" + waves[i].Channel + "F");
+                                WriteLine("AN" + waves[i].Channel + "F");
                                 
                             }
                             // This clears the selection state of all eight channel records on the
@@ -180,7 +180,6 @@ namespace LightBridge
                                 channelSelection[i].Checked = false;
                                 channelSelection[i].Enabled = true;
                                 channelSelection[i].Visible = true;
-                                channelSelection[i].Checked = false;
                                 switch (zoomIndex)
                                 {
                                     case 1:
@@ -197,7 +196,7 @@ namespace LightBridge
                                         break;
                                 }
                                 waveBoxes[i].Image = WaveOff[i];
-                                WriteLine("A" + "N" + waves[i].Channel + "F");
+                                WriteLine("AN" + waves[i].Channel + "F");
                             }
                             WriteLine("CSSAXF000BXF000CXF000DXF000EXF000FXF000GXF000HXF000");
                             seqIndex = 0;
@@ -240,7 +239,6 @@ namespace LightBridge
                                 channelSelection[i].Checked = false;
                                 channelSelection[i].Enabled = true;
                                 channelSelection[i].Visible = true;
-                                channelSelection[i].Checked = false;
                                 switch (zoomIndex)
                                 {
                                     case 1:
@@ -257,7 +255,7 @@ namespace LightBridge
                                         break;
                                 }
                                 waveBoxes[i].Image = WaveOff[i];
-                                WriteLine("A" + "N" + waves[i].Channel + "F");
+                                WriteLine("AN" + waves[i].Channel + "F");
                             }
                             WriteLine("CSSAXF000BXF000CXF000DXF000EXF000FXF000GXF000HXF000");
                             seqIndex = 0;
@@ -641,7 +639,7 @@ namespace LightBridge
                     for (int i = 0; i < 8; i++)
                     {
                         waveBoxes[i].Image = WaveOff[i];
-                        WriteLine("A" + "N" + waves[i].Channel + "N");
+                        WriteLine("AN" + waves[i].Channel + "N");
                         intensityBars[i].Enabled = false;
                         switch (zoomIndex)
                         {
@@ -756,7 +754,6 @@ namespace LightBridge
                             channelSelection[j].Visible = true;
                             channelSelection[j].Checked = lbContent[i * 6 + 1] == 'S';
 
-                            waveBoxes[j].Image = lbContent[i * 6 + 2] == 'N' ? WaveOn[j] : WaveOff[j];
                             seqLabels[j].Visible = false;
                             channelsOn |= lbContent[i * 6 + 2] == 'N';
                         }
@@ -818,7 +815,6 @@ namespace LightBridge
                             channelSelection[j].Enabled = false;
                             channelSelection[j].Visible = true;
                             channelSelection[j].Checked = lbContent[i * 6 + 2] != '0';
-                            channelSelection[j].Visible = true;
                             seqLabels[j].Visible = true;
                             // The state digit is the channel's sequence position, and '0' means
                             // the channel is not in the sequence. Each nonzero digit advances
