@@ -889,8 +889,8 @@ namespace LightBridge
             ColorSlider cs = (ColorSlider)sender;
             int guiIndex = Convert.ToInt32(cs.Tag);
 
-            // isControlInit is set around the assignment, presumably so the up-down's change
-            // handler does not send a second intensity command for the same scroll.
+            // isControlInit is set around the assignment so the up-down's change handler does not
+            // send a second intensity command for the same scroll.
             isControlInit = true;
             intensityUpdowns[guiIndex].Value = cs.Value;
             isControlInit = false;
